@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DzwiekZarcia : MonoBehaviour 
+{
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.tag == "Player")
+			audio.Play();
+	}
+}

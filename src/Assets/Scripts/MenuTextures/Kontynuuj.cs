@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Kontynuuj : MonoBehaviour {
+
+	public void OnMouseDown(){
+		Application.LoadLevel(PlayerPrefs.GetInt("NajwyzszyPoziom")+3);
+	}
+
+}

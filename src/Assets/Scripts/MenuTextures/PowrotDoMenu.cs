@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PowrotDoMenu : MonoBehaviour {
+
+	public void OnMouseDown(){
+		Application.LoadLevel("Menu");
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Wyjscie : MonoBehaviour {
+
+	public void OnMouseDown(){		
+		Application.Quit();		
+	}	
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ZaczacNowaGreNie : MonoBehaviour {
+
+	public Menu menu;
+	
+	public void OnMouseDown(){
+		menu.Start();
+	}
+}

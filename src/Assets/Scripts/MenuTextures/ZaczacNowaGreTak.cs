@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ZaczacNowaGreTak : MonoBehaviour {
+
+	public void OnMouseDown(){
+		Application.LoadLevel("Wstep");;
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+ 
+public class LotKwasu : MonoBehaviour
+{
+	float poczatkoweX;
+	float poczatkoweY;
+	public static bool wrogi;
+	
+	void Start () {
+		poczatkoweX = transform.position.x;
+		poczatkoweY = transform.position.y;
+		StartCoroutine(Zniszcz());
+	}
+	void Update () {
+		rigidbody.velocity = transform.up * 4;
+	}
+	
+	void OnTriggerEnter(Collider other){
+		if(other.tag == "Wrog"){
+			Destroy(gameObject);
+			Destroy(other.transform.parent.gameObject);
+			PanelGry.iloscObiektow--;
+		}
+	}
+	
+	IEnumerator Zniszcz(){
+        yield return new WaitForSeconds(2);
+        Destroy(gameObject);
+    }
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class WyborRoslin : MonoBehaviour {
+
+	public void OnMouseDown () {
+		PlayerPrefs.SetInt ("Zywienie", 1);
+	}
+}

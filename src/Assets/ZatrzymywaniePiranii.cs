@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ZatrzymywaniePiranii : MonoBehaviour {
+
+	public void OnTriggerStay(Collider other){
+		if(other.gameObject.tag == "Player")	PogonPiranie.sp = true;
+	}
+}

@@ -1,0 +1,422 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class KontrolaGracza : MonoBehaviour
+{
+	public static float y = 0f;
+	public static float x = 0f;
+	public static float speed = 0f;
+	public static float smooth = 0f;
+	public static float obracanie = 0f;
+	public static float pasekZarcia = 0f;
+	public static float pasekZdrowia = 0f;
+	public static bool niesmiertelnosc = false;
+	public static bool ruch = false;
+	public static bool porazony = false;
+	public static bool zamrozony = false;
+	public float glod = 0f;
+	private GameObject stanGlodu = null;
+	private Quaternion target;
+	private int regeneracjaZdrowia = 0;
+	private PanelGry panelGry;
+	private float dawnyGlod = 0f;
+	private bool niesmiertelny = false;
+
+	
+	public virtual void Start()
+	{
+		Camera.main.aspect = 1.7777778f;
+		KontrolaGracza.niesmiertelnosc = false;
+		this.panelGry = (PanelGry)GameObject.Find("PanelGry").GetComponent(typeof(PanelGry));
+		KontrolaGracza.ruch = false;
+		if (PlayerPrefs.GetInt("Zywienie") == 0)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Wlosek"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Wlosek2"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Wlosek3"));
+			UnityEngine.Object.Destroy(GameObject.Find("PasekGloduRoslina"));
+			this.stanGlodu = GameObject.Find("PasekGloduMieso/Sektor");
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaL"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaP"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaP2"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaP3"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaP4"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaL2"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaL3"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzczekaL4"));
+			UnityEngine.Object.Destroy(GameObject.Find("PasekGloduMieso"));
+			this.stanGlodu = GameObject.Find("PasekGloduRoslina/Sektor");
+		}
+		if (PlayerPrefs.GetInt("Plujka") != 3)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pluj/tekstura"));
+			UnityEngine.Object.Destroy(GameObject.Find("Pluj/przycisk"));
+			UnityEngine.Object.Destroy(GameObject.Find("Pluj/ikonka"));
+			UnityEngine.Object.Destroy(GameObject.Find("Pluj"));
+		}
+		else
+		{
+			GameObject.Find("Gracz/Plujka/tekstura").tag = "Player";
+		}
+		if (PlayerPrefs.GetInt("SzalBersekera") != 4)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/SzalBersekera"));
+			UnityEngine.Object.Destroy(GameObject.Find("SzalBersekera/ikonka"));
+			UnityEngine.Object.Destroy(GameObject.Find("SzalBersekera/przycisk"));
+			UnityEngine.Object.Destroy(GameObject.Find("SzalBersekera"));
+		}
+		if (PlayerPrefs.GetInt("Trucizna") != 5)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Trucizna"));
+			UnityEngine.Object.Destroy(GameObject.Find("Trucizna/ikonka"));
+			UnityEngine.Object.Destroy(GameObject.Find("Trucizna/przycisk"));
+			UnityEngine.Object.Destroy(GameObject.Find("Trucizna"));
+		}
+		if (PlayerPrefs.GetInt("Blyskawica") != 6)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Blysk"));
+		}
+		if (PlayerPrefs.GetInt("Plujka") != 3)
+		{
+			float torek = (GameObject.Find("SzalBersekera/przycisk").transform.position.y - 1f);
+			Vector3 joanna = GameObject.Find("SzalBersekera/przycisk").transform.position;
+			joanna.y = torek;
+			GameObject.Find("SzalBersekera/przycisk").transform.position = joanna;
+			float miruwy = (GameObject.Find("SzalBersekera/ikonka").transform.position.y - 1f);
+			Vector3 villemot = GameObject.Find("SzalBersekera/ikonka").transform.position;
+			villemot.y = miruwy;
+			GameObject.Find("SzalBersekera/ikonka").transform.position = villemot;
+		}
+		if (PlayerPrefs.GetInt("Plujka") != 3)
+		{
+			float pruszkow = (GameObject.Find("Trucizna/przycisk").transform.position.y - 1f);
+			Vector3 kaczka = GameObject.Find("Trucizna/przycisk").transform.position;
+			kaczka.y = pruszkow;
+			GameObject.Find("Trucizna/przycisk").transform.position = kaczka;
+			float szkoda = (GameObject.Find("Trucizna/ikonka").transform.position.y - 1f);
+			Vector3 pogrom = GameObject.Find("Trucizna/ikonka").transform.position;
+			pogrom.y = szkoda;
+			GameObject.Find("Trucizna/ikonka").transform.position = pogrom;
+		}
+		if (PlayerPrefs.GetInt("SzalBersekera") != 4)
+		{
+			float lublin = (GameObject.Find("Trucizna/ikonka").transform.position.y - 1f);
+			Vector3 lodz = GameObject.Find("Trucizna/ikonka").transform.position;
+			lodz.y = lublin;
+			GameObject.Find("Trucizna/ikonka").transform.position = lodz;
+			float kamien = (GameObject.Find("Trucizna/przycisk").transform.position.y - 1f);
+			Vector3 prusaki = GameObject.Find("Trucizna/przycisk").transform.position;
+			prusaki.y = kamien;
+			GameObject.Find("Trucizna/przycisk").transform.position = prusaki;
+		}
+		if (PlayerPrefs.GetInt("Plujka") != 3)
+		{
+			float rumcajs = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
+			Vector3 czalung = GameObject.Find("Blysk/przycisk").transform.position;
+			czalung.y = rumcajs;
+			GameObject.Find("Blysk/przycisk").transform.position = czalung;
+			float siedzi = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
+			Vector3 tryska = GameObject.Find("Blysk/ikonka").transform.position;
+			tryska.y = siedzi;
+			GameObject.Find("Blysk/ikonka").transform.position = tryska;
+		}
+		if (PlayerPrefs.GetInt("SzalBersekera") != 4)
+		{
+			float pitek = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
+			Vector3 veri = GameObject.Find("Blysk/ikonka").transform.position;
+			veri.y = pitek;
+			GameObject.Find("Blysk/ikonka").transform.position = veri;
+			float wroclaw = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
+			Vector3 iwona = GameObject.Find("Blysk/przycisk").transform.position;
+			iwona.y = wroclaw;
+			GameObject.Find("Blysk/przycisk").transform.position = iwona;
+		}
+		if (PlayerPrefs.GetInt("Trucizna") != 5)
+		{
+			float szanghaj = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
+			Vector3 piotrek = GameObject.Find("Blysk/ikonka").transform.position;
+			piotrek.y = szanghaj;
+			GameObject.Find("Blysk/ikonka").transform.position = piotrek;
+			float chiny = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
+			Vector3 japonia = GameObject.Find("Blysk/przycisk").transform.position;
+			japonia.y = chiny;
+			GameObject.Find("Blysk/przycisk").transform.position = japonia;
+		}
+		if (PlayerPrefs.GetFloat("Kolce") == 0f)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Kolce"));
+		}
+		else
+		{
+			float michal = (GameObject.Find("Gracz/Kolce/Prawy").transform.localScale.y + PlayerPrefs.GetFloat("Kolce"));
+			Vector3 branicki = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
+			branicki.y = michal;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = branicki;
+			float monika = (GameObject.Find("Gracz/Kolce/Lewy").transform.localScale.y + PlayerPrefs.GetFloat("Kolce"));
+			Vector3 nowak = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
+			nowak.y = monika;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = nowak;
+			float ligocki = (GameObject.Find("Gracz/Kolce/Prawy").transform.localScale.x + PlayerPrefs.GetFloat("Kolce") / 2);
+			Vector3 mjankowski = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
+			mjankowski.x = ligocki;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = mjankowski;
+			float kamil = (GameObject.Find("Gracz/Kolce/Lewy").transform.localScale.x + PlayerPrefs.GetFloat("Kolce") / 2);
+			Vector3 zmokniety = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
+			zmokniety.x = kamil;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = zmokniety;
+			float zyrek = (GameObject.Find("Gracz/Kolce/Prawy").transform.position.y + PlayerPrefs.GetFloat("Kolce") / 3);
+			Vector3 stanisz = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
+			stanisz.y = zyrek;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.position = stanisz;
+			float czeski = (GameObject.Find("Gracz/Kolce/Lewy").transform.position.y + PlayerPrefs.GetFloat("Kolce") / 3);
+			Vector3 krol = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
+			krol.y = czeski;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.position = krol;
+			float janina = (GameObject.Find("Gracz/Kolce/Lewy").transform.position.x + PlayerPrefs.GetFloat("Kolce") / 6);
+			Vector3 rak = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
+			rak.x = janina;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.position = rak;
+			float kalmar = (GameObject.Find("Gracz/Kolce/Prawy").transform.position.x - PlayerPrefs.GetFloat("Kolce") / 12);
+			Vector3 zjadacz = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
+			zjadacz.x = kalmar;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.position = zjadacz;
+		}
+		if (PlayerPrefs.GetFloat("PredkoscObracania") - 1 <= 0 || PlayerPrefs.GetFloat("PredkoscMaksymalna") - 2 == 0)
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pletwy"));
+		}
+		else
+		{
+			float szafa = (GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale.y + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
+			Vector3 friedman = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
+			friedman.y = szafa;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = friedman;
+			float trof = (GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale.y + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
+			Vector3 litwa = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
+			litwa.y = trof;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = litwa;
+			float serca = (GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale.x - (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
+			Vector3 wstazka = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
+			wstazka.x = serca;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = wstazka;
+			float wiljam = (GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale.x + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
+			Vector3 wolodia = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
+			wolodia.x = wiljam;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = wolodia;
+			float krol = (GameObject.Find("Gracz/Pletwy/Prawy").transform.position.x - (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f);
+			Vector3 list = GameObject.Find("Gracz/Pletwy/Prawy").transform.position;
+			list.x = krol;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.position = list;
+			float wigner = (GameObject.Find("Gracz/Pletwy/Lewy").transform.position.x + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f);
+			Vector3 janusz = GameObject.Find("Gracz/Pletwy/Lewy").transform.position;
+			janusz.x = wigner;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.position = janusz;
+			GameObject.Find("Gracz/Pletwy/Prawy").tag = "Player";
+			GameObject.Find("Gracz/Pletwy/Lewy").tag = "Player";
+		}
+		if (!(PlayerPrefs.GetFloat("PasekZdrowia") >= 1))
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/CialoP"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/CialoP2"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pletwy/Lewy/Lewy"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pletwy/Prawy/Prawy"));
+		}
+		if (!(PlayerPrefs.GetFloat("PasekZdrowia") < 1) && !(PlayerPrefs.GetFloat("PasekZdrowia") >= 2))
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/CialoP2"));
+		}
+		if (!(PlayerPrefs.GetFloat("PasekZdrowia") < 2))
+		{
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/CialoP"));
+		}
+		KontrolaGracza.smooth = PlayerPrefs.GetFloat("PredkoscObracania");
+		KontrolaGracza.pasekZdrowia = (PlayerPrefs.GetFloat("PasekZdrowia") + 3);
+		KontrolaGracza.pasekZarcia = 60f;
+		this.regeneracjaZdrowia = PlayerPrefs.GetInt("RegeneracjaZdrowia");
+		this.dawnyGlod = this.glod;
+		KontrolaGracza.obracanie = 0f;
+		this.glod *= 1.1f;
+		CapsuleCollider krzysztof = (CapsuleCollider)GameObject.Find("Gracz/SzczekaP").GetComponent(typeof(CapsuleCollider));
+		CapsuleCollider radwanska = (CapsuleCollider)GameObject.Find("Gracz/SzczekaL").GetComponent(typeof(CapsuleCollider));
+		krzysztof.radius = 0.055f;
+		krzysztof.height = 0.82f;
+		krzysztof.center = new Vector3(-0.15f, -0.03f, -0.1f);
+		radwanska.radius = 0.055f;
+		radwanska.height = 0.82f;
+		radwanska.center = new Vector3(-0.15f, -0.03f, -0.1f);
+		if (PlayerPrefs.GetInt("NajwyzszyPoziom") != 50)
+		{
+			this.StartCoroutine(this.PasekJedzenia());
+		}
+		this.StartCoroutine(this.PasekZdrowia());
+		this.StartCoroutine(this.RegeneracjaZdrowia());
+		if (PlayerPrefs.GetInt("NajwyzszyPoziom") != 50)
+		{
+			this.audio.Play();
+		}
+	}
+
+	
+	public virtual void Update()
+	{
+		KontrolaGracza.speed = KontrolaGracza.speed - 0.1f;
+		if (!(KontrolaGracza.speed > 0))
+		{
+			KontrolaGracza.speed = 0;
+		}
+		if (!KontrolaGracza.porazony && !KontrolaGracza.zamrozony)
+		{
+			this.rigidbody.velocity = this.transform.up * KontrolaGracza.speed;
+			if (KontrolaGracza.ruch)
+			{
+				this.target = Quaternion.Euler(0f, 0f, KontrolaGracza.obracanie);
+				this.transform.rotation = Quaternion.Slerp(this.transform.rotation, this.target, Time.deltaTime * KontrolaGracza.smooth);
+			}
+		}
+		KontrolaGracza.ruch = false;
+		if (KontrolaGracza.niesmiertelnosc && !this.niesmiertelny)
+		{
+			this.niesmiertelny = true;
+			this.StartCoroutine(this.Niesmiertelnosc());
+		}
+	}
+
+	
+	public virtual IEnumerator PasekJedzenia()
+	{
+while (true) {
+		KontrolaGracza.pasekZarcia -= this.glod * this.transform.localScale.x - (PlayerPrefs.GetInt("PasekGlodu") - 60) / 200;
+		float staryPasek = this.stanGlodu.transform.localScale.x;
+
+		float lagodny = (0.01f * KontrolaGracza.pasekZarcia);
+		Vector3 cywilizowany = this.stanGlodu.transform.localScale;
+		cywilizowany.x = lagodny;
+		this.stanGlodu.transform.localScale = cywilizowany;
+
+		float bodaj = (this.stanGlodu.transform.position.x + (this.stanGlodu.transform.localScale.x - staryPasek) * 0.51f);
+		Vector3 morfeusz = this.stanGlodu.transform.position;
+		morfeusz.x = bodaj;
+		this.stanGlodu.transform.position = morfeusz;
+		if (!(KontrolaGracza.pasekZarcia <= 15))
+		{
+			this.audio.volume = 0f;
+		}
+		if (!(KontrolaGracza.pasekZarcia > 15) && !(KontrolaGracza.pasekZarcia <= 10))
+		{
+			this.audio.volume = 0.15f;
+		}
+		if (!(KontrolaGracza.pasekZarcia > 10) && !(KontrolaGracza.pasekZarcia <= 5))
+		{
+			this.audio.volume = 0.3f;
+		}
+		if (!(KontrolaGracza.pasekZarcia > 5))
+		{
+			this.audio.volume = 0.6f;
+		}
+		if (!(KontrolaGracza.pasekZarcia > 0))
+		{
+			this.panelGry.GameOver();
+		}
+		yield return new WaitForSeconds(0.5f);
+ }
+	}
+
+	
+	public virtual IEnumerator PasekZdrowia()
+	{
+while (true) {
+		if (!(KontrolaGracza.pasekZdrowia < 1))
+		{
+			GameObject.Find("PasekZdrowia/Serce1").renderer.enabled = true;
+		}
+		else
+		{
+			GameObject.Find("PasekZdrowia/Serce1").renderer.enabled = false;
+		}
+		if (!(KontrolaGracza.pasekZdrowia < 2))
+		{
+			GameObject.Find("PasekZdrowia/Serce2").renderer.enabled = true;
+		}
+		else
+		{
+			GameObject.Find("PasekZdrowia/Serce2").renderer.enabled = false;
+		}
+		if (!(KontrolaGracza.pasekZdrowia < 3))
+		{
+			GameObject.Find("PasekZdrowia/Serce3").renderer.enabled = true;
+		}
+		else
+		{
+			GameObject.Find("PasekZdrowia/Serce3").renderer.enabled = false;
+		}
+		if (!(KontrolaGracza.pasekZdrowia < 4))
+		{
+			GameObject.Find("PasekZdrowia/Serce4").renderer.enabled = true;
+		}
+		else
+		{
+			GameObject.Find("PasekZdrowia/Serce4").renderer.enabled = false;
+		}
+		if (!(KontrolaGracza.pasekZdrowia < 5))
+		{
+			GameObject.Find("PasekZdrowia/Serce5").renderer.enabled = true;
+		}
+		else
+		{
+			GameObject.Find("PasekZdrowia/Serce5").renderer.enabled = false;
+		}
+		if (!(KontrolaGracza.pasekZdrowia >= 1))
+		{
+			this.panelGry.GameOver();
+		}
+		yield return new WaitForSeconds(0.5f);
+ }
+	}
+
+	
+	public virtual IEnumerator RegeneracjaZdrowia()
+	{
+while (true) {
+		if (!(KontrolaGracza.pasekZdrowia >= PlayerPrefs.GetFloat("PasekZdrowia") + 3))
+		{
+			KontrolaGracza.pasekZdrowia += 1;
+		}
+		yield return new WaitForSeconds(this.regeneracjaZdrowia);
+ }
+	}
+
+	
+	public virtual void UlepszenieStatystyk()
+	{
+		this.glod = 0;
+		PrzyciskiPad.mnoznik = 2;
+		KontrolaGracza.smooth *= 2;
+		this.regeneracjaZdrowia /= 2;
+	}
+
+	
+	public virtual void PrzywrocenieStatystyk()
+	{
+		this.glod = this.dawnyGlod;
+		PrzyciskiPad.mnoznik = 1;
+		KontrolaGracza.smooth *= 0.5f;
+		this.regeneracjaZdrowia *= 2;
+	}
+
+	
+	public virtual IEnumerator Niesmiertelnosc()
+	{
+		yield return new WaitForSeconds(2);
+		KontrolaGracza.niesmiertelnosc = false;
+		this.niesmiertelny = false;
+	}
+
+	
+	public virtual void Main()
+	{
+	}
+}
