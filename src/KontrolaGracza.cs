@@ -53,7 +53,7 @@ public class KontrolaGracza : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("Plujka") != 3)
 		{
-			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pluj/tekstura"));
+			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Plujka/tekstura"));
 			UnityEngine.Object.Destroy(GameObject.Find("Pluj/przycisk"));
 			UnityEngine.Object.Destroy(GameObject.Find("Pluj/ikonka"));
 			UnityEngine.Object.Destroy(GameObject.Find("Pluj"));
@@ -319,7 +319,7 @@ while (true) {
 		}
 		if (!(KontrolaGracza.pasekZarcia > 0))
 		{
-			this.panelGry.GameOver();
+			PanelGry.gameOver = true;
 		}
 		yield return new WaitForSeconds(0.5f);
  }
@@ -371,7 +371,7 @@ while (true) {
 		}
 		if (!(KontrolaGracza.pasekZdrowia >= 1))
 		{
-			this.panelGry.GameOver();
+			PanelGry.gameOver = true;
 		}
 		yield return new WaitForSeconds(0.5f);
  }

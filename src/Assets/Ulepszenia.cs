@@ -19,12 +19,12 @@ public class Ulepszenia : MonoBehaviour {
 		if((liczba==8)&&(PlayerPrefs.GetInt("NajwyzszyPoziom")<=9))		return;
 		if((liczba==9)&&(PlayerPrefs.GetInt("NajwyzszyPoziom")<=13))		return;
 
-		if((liczba==0)&&((PlayerPrefs.GetInt("PasekGlodu")-60)/15)>=16)				return;
-		if ((liczba==1)&&((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*4)>=16) 	return;
-		if ((liczba==2)&&((PlayerPrefs.GetFloat("PredkoscObracania")-1)*4)>=12) 	return;
-		if ((liczba==4)&&((PlayerPrefs.GetFloat("RegeneracjaZdrowia"))*-0.4f)>=8)	return;
+		if((liczba==0)&&((PlayerPrefs.GetInt("PasekGlodu")-60)/10)>=16)				return;
+		if ((liczba==1)&&((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5)>=16) 	return;
+		if ((liczba==2)&&((PlayerPrefs.GetFloat("PredkoscObracania")-1)*5)>=12) 	return;
+		if ((liczba==4)&&((PlayerPrefs.GetInt("RegeneracjaZdrowia")-30)*-0.5f)>=10)	return;
 		if ((liczba==3)&&((PlayerPrefs.GetFloat("PasekZdrowia"))*4)>=8)				return;
-		if ((liczba==5)&&((PlayerPrefs.GetFloat("Kolce"))*2)>=8)					return;
+		if ((liczba==5)&&((PlayerPrefs.GetFloat("Kolce"))*10)>=8)					return;
 		if ((liczba==6)&&((PlayerPrefs.GetInt("Plujka"))>=3))						return;
 		if ((liczba==7)&&((PlayerPrefs.GetInt("SzalBersekera"))>=4))				return;
 		if ((liczba==8)&&((PlayerPrefs.GetInt("Trucizna"))>=5))						return;
