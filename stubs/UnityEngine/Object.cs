@@ -10,7 +10,14 @@ namespace UnityEngine
 	{
 		static int ostatni;
 		internal int id = ++ostatni;
-		public string name;
+		string objectName;
+
+		// A component carries the name of its object.
+		public string name
+		{
+			get { var c = this as Component; return c != null ? c.go.name : objectName; }
+			set { var c = this as Component; if (c != null) c.go.name = value; else objectName = value; }
+		}
 
 		public static implicit operator bool(Object o) { return o != null && !o.Gone; }
 		internal virtual bool Gone { get { return false; } }

@@ -17,12 +17,17 @@ static class Swiat
 		Roslina.nasiono = Roslina.listek = Roslina.palka = Roslina.rdzen = PogonPiranie.sp = false;
 	}
 
+	public static void Poczatek()
+	{
+		Nowy();
+		new PoczatkoweUstawienia().Start();
+	}
+
 	// Poziom z przykładu po ustawieniach początkowych gry. Bez panelu nic się nie pojawia: panel znika
 	// po pierwszej klatce, w której pojawia się tylko pusty obiekt.
 	public static PanelGry Graj(int numer, bool panel = true)
 	{
-		Nowy();
-		new PoczatkoweUstawienia().Start();
+		Poczatek();
 		var panelGry = Poziom.Zbuduj(numer);
 		if (panel) return panelGry;
 		panelGry.minimalna = panelGry.maksymalna = 1;
