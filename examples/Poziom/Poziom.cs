@@ -128,8 +128,9 @@ public static class Poziom
 		var roslina = nasiono.AddComponent<Roslina>();
 		roslina.premia = 10;
 		nasiono.AddComponent<Rigidbody>();
-		var wrog = Prefab(Kula(Obiekt("Wrog", null, 0, 0), 0.5f, null).gameObject);
+		var wrog = Kula(Obiekt("Wrog", null, 0, 0), 0.5f, null).gameObject;
 		Kula(Obiekt("Cialo", wrog.transform, 0, 0), 0.5f, "Wrog");
+		Prefab(wrog);
 		wrog.AddComponent<Rigidbody>();
 		var ai = wrog.AddComponent<AI>();
 		ai.speed = 1; ai.smooth = 1; ai.widocznosc = 4; ai.premia = 10; ai.zdrowie = 10;

@@ -92,7 +92,8 @@ public class PoziomTesty
 	[Fact]
 	public void PoziomBezKoncaKonczySieRozmiarem()
 	{
-		Graj(50);
+		var panel = Graj(50);
+		panel.ujemne = panel.nigdy = panel.rzadko = panel.czesto; // wróg z przykładu jest na poziom 1
 		Klatki(0.1f);
 		Assert.Equal(new[] { false, false, false }, Widac("PasekCzasu", "PasekGloduMieso", "PasekGloduRoslina"));
 		Znajdz("Gracz").transform.localScale = new Vector3(5.5f, 5.5f, 1);
