@@ -67,13 +67,15 @@ static class Swiat
 		g.transform.position = new Vector3(x, y, 0);
 		g.AddComponent<Renderer>();
 		g.AddComponent<SphereCollider>().isTrigger = trigger;
-		g.AddComponent<Rigidbody>();
 		return g;
 	}
 
+	// Obiekt ze skryptem gry, zderzaczem i Rigidbody.
 	public static T Obiekt<T>(string nazwa, float x, float y, bool trigger = true) where T : Component, new()
 	{
-		return Kula(nazwa, x, y, trigger).AddComponent<T>();
+		var g = Kula(nazwa, x, y, trigger);
+		g.AddComponent<Rigidbody>();
+		return g.AddComponent<T>();
 	}
 
 	public static GameObject Pusty(string nazwa)
