@@ -76,7 +76,8 @@ public class JedzenieTesty
 		Klatki(1);
 		Assert.Null(Znajdz("Lodyga"));
 		Assert.Equal(0.5, lodyga.transform.localScale.x, 3);
-		Assert.InRange((lodyga.transform.position - new Vector3(5, 0, 0)).x, -1, -0.5f);
+		var droga = lodyga.transform.position - new Vector3(5, 0, 0);
+		Assert.InRange(droga.x * droga.x + droga.y * droga.y, 0.8f, 1.01f);
 	}
 
 	static DrogaObiektyMartwe Martwy(int liczba, float x, float y, bool trigger = true)
