@@ -150,16 +150,19 @@ namespace UnityEngine
 		{
 			foreach (var g in Host.scene.ToArray())
 				if (g.rigidbody) g.transform.position += g.rigidbody.velocity * 0.02f;
+			// Where each collider stands is read once, before any message is sent.
 			var all = new List<Collider>(Colliders());
+			var bodies = all.ConvertAll(c => c.attachedRigidbody);
+			var centers = all.ConvertAll(c => c.WorldCenter);
+			var radii = all.ConvertAll(c => c.WorldRadius);
 			var now = new HashSet<long>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if (ra == rb) continue;
-					Vector3 d = a.WorldCenter - b.WorldCenter;
-					float r = a.WorldRadius + b.WorldRadius;
+					if (bodies[i] == bodies[j]) continue;
+					Vector3 d = centers[i] - centers[j];
+					float r = radii[i] + radii[j];
 					if (Vector3.Dot(d, d) > r * r) continue;
 					long key = Math.Min(a.id, b.id) * (1L << 32) + Math.Max(a.id, b.id);
 					now.Add(key);
