@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -34,8 +35,8 @@ namespace UnityEngine
 			var root = Copy(((original as Component)?.gameObject ?? (GameObject)original).transform, null, map);
 			root.name += "(Clone)";
 			// A reference to an object inside the original hierarchy points at its counterpart in the copy.
-			foreach (var c in map.Values)
-				for (var t = c.GetType(); c is MonoBehaviour && t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (var c in map.Values.OfType<MonoBehaviour>())
+				for (var t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (f.GetValue(c) is Object o && map.ContainsKey(o)) f.SetValue(c, map[o]);
 			return original is Component ? map[original] : root;

@@ -16,13 +16,6 @@ public class JedzenieTesty
 		return Znajdz("Gracz").transform;
 	}
 
-	static T Maly<T>(string nazwa) where T : Component, new()
-	{
-		var obiekt = Obiekt<T>(nazwa, 0, 0);
-		((SphereCollider)obiekt.collider).radius = 0.2f;
-		return obiekt;
-	}
-
 	[Fact]
 	public void MiesoDryfujeIJestZjadane()
 	{

@@ -78,6 +78,13 @@ static class Swiat
 		return g.AddComponent<T>();
 	}
 
+	public static T Maly<T>(string nazwa) where T : Component, new()
+	{
+		var obiekt = Obiekt<T>(nazwa, 0, 0);
+		((SphereCollider)obiekt.collider).radius = 0.2f;
+		return obiekt;
+	}
+
 	public static GameObject Pusty(string nazwa)
 	{
 		var g = new GameObject(nazwa);

@@ -111,8 +111,7 @@ public class WrogowieTesty
 		Cisza();
 		WytyczanieDrogi Zdobycz(float x, float y)
 		{
-			var z = Obiekt<WytyczanieDrogi>("Zdobycz", 0, 0);
-			((SphereCollider)z.collider).radius = 0.2f;
+			var z = Maly<WytyczanieDrogi>("Zdobycz");
 			(z.speed, z.smooth, z.premia, z.mieso) = (1, 5, 8, Pusty("Mieso"));
 			return Wstaw(z, x, y);
 		}
