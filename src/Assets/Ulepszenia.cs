@@ -20,7 +20,7 @@ public class Ulepszenia : MonoBehaviour {
 		if((liczba==9)&&(PlayerPrefs.GetInt("NajwyzszyPoziom")<=13))		return;
 
 		if((liczba==0)&&((PlayerPrefs.GetInt("PasekGlodu")-60)/10)>=16)				return;
-		if ((liczba==1)&&((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5)>=16) 	return;
+		if ((liczba==1)&&Mathf.Round((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5)>=16) 	return;
 		if ((liczba==2)&&((PlayerPrefs.GetFloat("PredkoscObracania")-1)*5)>=12) 	return;
 		if ((liczba==4)&&((PlayerPrefs.GetInt("RegeneracjaZdrowia")-30)*-0.5f)>=10)	return;
 		if ((liczba==3)&&((PlayerPrefs.GetFloat("PasekZdrowia"))*4)>=8)				return;

@@ -109,7 +109,9 @@ public class EdytorTesty
 	{
 		Poczatek();
 		PlayerPrefs.SetInt("PasekGlodu", 220);
-		PlayerPrefs.SetFloat("PredkoscMaksymalna", 5.4f);
+		float predkosc = 2;
+		for (int i = 0; i < 16; i++) predkosc += 0.2f;
+		PlayerPrefs.SetFloat("PredkoscMaksymalna", predkosc);
 		PlayerPrefs.SetFloat("PredkoscObracania", 3.6f);
 		PlayerPrefs.SetInt("RegeneracjaZdrowia", 10);
 		PlayerPrefs.SetFloat("Kolce", 0.9f);

@@ -43,7 +43,7 @@ public class PanelEdytora : MonoBehaviour {
 		
 		if(((PlayerPrefs.GetInt("PasekGlodu")-60)/10) >= 16)
 		GameObject.Find("Ikony/Brzuch/Max").renderer.enabled = true;
-		if(((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5) >= 16)
+		if(Mathf.Round((PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5) >= 16)
 		GameObject.Find("Ikony/Predkosc/Max").renderer.enabled = true;
 		if(((PlayerPrefs.GetFloat("PredkoscObracania")-1)*5) >= 12)
 		GameObject.Find("Ikony/Obracanie/Max").renderer.enabled = true;
