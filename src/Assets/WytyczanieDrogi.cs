@@ -32,7 +32,7 @@ public class WytyczanieDrogi : MonoBehaviour {
 			odlegloscY=rigidbody.position.y-gracz.rigidbody.position.y;
 
 			if((odlegloscX<-wykrywanie)||(odlegloscX>wykrywanie)||(odlegloscY<-wykrywanie)||(odlegloscY>wykrywanie))		target = Quaternion.Euler (0, 0, z);
-			else		target = Quaternion.Euler (0, 0, gracz.rigidbody.rotation.z);
+			else		target = Quaternion.Euler (0, 0, gracz.rigidbody.rotation.eulerAngles.z);
 		}
 		if(!porazony){
 			transform.rotation = Quaternion.Slerp (transform.rotation, target, Time.deltaTime * smooth);

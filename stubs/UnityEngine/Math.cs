@@ -44,7 +44,7 @@ namespace UnityEngine
 			return AngleAxis(y, new Vector3(0, 1, 0)) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
 		}
 
-		internal Vector3 eulerAngles
+		public Vector3 eulerAngles
 		{
 			get
 			{

@@ -31,11 +31,12 @@ public class WrogowieTesty
 	public void WrogWidziGraczaZBliska()
 	{
 		Cisza();
+		Znajdz("Gracz").transform.rotation = Quaternion.Euler(0, 0, 90);
 		var (duzy, maly, daleki) = (Wrog(0, 1.6f, 3, 0), Wrog(0, 0.6f, 0, -3), Wrog(0, 1.6f, 20, 0));
 		Klatki(2);
 		Assert.Equal(1.5, duzy.transform.localScale.x, 3);
 		Assert.Equal(180, Kat(duzy), 0);
-		Assert.Equal(0, Kat(maly), 0);
+		Assert.Equal(90, Kat(maly), 0);
 		Assert.InRange(Kat(daleki), 0.9f, 178.1f);
 		Cisza(5);
 		var (niewidzacy, wMgle) = (Wrog(0, 1.6f, 3, 0), Wrog(0, 1.6f, 0, 1.8f));
@@ -109,19 +110,20 @@ public class WrogowieTesty
 	public void ZdobyczPodazaIJestZjadana()
 	{
 		Cisza();
+		Znajdz("Gracz").transform.rotation = Quaternion.Euler(0, 0, 90);
 		WytyczanieDrogi Zdobycz(float x, float y)
 		{
 			var z = Maly<WytyczanieDrogi>("Zdobycz");
 			(z.speed, z.smooth, z.premia, z.mieso) = (1, 5, 8, Pusty("Mieso"));
 			return Wstaw(z, x, y);
 		}
-		var (daleka, bliska, zjedzona, razona, wzieta) = (Zdobycz(20, 0), Zdobycz(1.5f, -1.5f), Zdobycz(-0.85f, 0.52f), Zdobycz(5, 5), Zdobycz(-5, 5));
+		var (daleka, bliska, zjedzona, razona, wzieta) = (Zdobycz(20, 0), Zdobycz(1.5f, -1.5f), Zdobycz(-0.52f, -0.85f), Zdobycz(5, 5), Zdobycz(-5, 5));
 		Kula("Prad", 5, 5).tag = "Prad";
 		Kula("Wrog", -5, 5).tag = "Wrog";
 		Klatki(2);
 		Assert.InRange(Kat(daleka), 0.9f, 178.1f);
-		Assert.Equal(0, Kat(bliska), 1);
-		Assert.Equal(1, bliska.rigidbody.velocity.y, 3);
+		Assert.Equal(90, Kat(bliska), 1);
+		Assert.Equal(-1, bliska.rigidbody.velocity.x, 3);
 		Assert.Equal(new[] { false, false, false }, new[] { zjedzona, razona, wzieta }.Select(z => (bool)z));
 		Assert.Equal(38, KontrolaGracza.pasekZarcia, 3);
 		Assert.Equal(1.01, Znajdz("Gracz").transform.localScale.x, 3);
@@ -134,11 +136,12 @@ public class WrogowieTesty
 		Cisza();
 		var wzor = Obiekt<PogonPiranie>("Pirania", 0, 0);
 		(wzor.speed, wzor.smooth) = (1, 5);
-		var (gryzaca, goniaca) = (Wstaw(wzor, 0, 0), Wstaw(wzor, 5, 0));
+		var (gryzaca, goniaca) = (Wstaw(wzor, 0, 0.3f), Wstaw(wzor, 5, 0));
 		gryzaca.speed = 0;
 		var ryba = Kula("Ryba", 5, 0);
 		Klatki(0.5f);
 		Assert.True(goniaca.rigidbody.velocity.x < -0.9f);
+		Assert.Equal(-1, gryzaca.transform.localScale.x);
 		Assert.False(ryba);
 		Assert.Equal(2, KontrolaGracza.pasekZdrowia);
 		Klatki(1.4f);

@@ -85,7 +85,7 @@ public class AI : MonoBehaviour
 				target = Quaternion.AngleAxis(angle, Vector3.forward);
 				
 				if(transform.localScale.x*zjadanie <= GameObject.Find("Gracz").transform.localScale.x)
-					target = Quaternion.Euler(0, 0, gracz.rigidbody.rotation.z);
+					target = Quaternion.Euler(0, 0, gracz.rigidbody.rotation.eulerAngles.z);
 			}
 			else
 				target = Quaternion.Euler(0, 0, z);	

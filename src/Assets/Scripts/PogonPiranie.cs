@@ -26,7 +26,7 @@ public class PogonPiranie : MonoBehaviour {
 			rigidbody.velocity=transform.right*speed;
 		}
 		
-		if(transform.rotation.z<=360 && transform.rotation.z>=180){
+		if(transform.rotation.eulerAngles.z<=360 && transform.rotation.eulerAngles.z>=180){
 			int liczba = -1;
 			transform.localScale=new Vector3(liczba,transform.localScale.y,transform.localScale.z);
 		} else{
