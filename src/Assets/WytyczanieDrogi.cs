@@ -69,8 +69,10 @@ public class WytyczanieDrogi : MonoBehaviour {
 	}
 
 	public IEnumerator PowracanieWidocznosci(){
+		while(true){
 		wykrywanie = 2;
 		yield return new WaitForSeconds (1);
+		}
 
 	}
 }

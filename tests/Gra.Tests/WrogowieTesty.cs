@@ -40,11 +40,15 @@ public class WrogowieTesty
 		Assert.InRange(Kat(daleki), 0.9f, 178.1f);
 		Cisza(5);
 		var (niewidzacy, wMgle) = (Wrog(0, 1.6f, 3, 0), Wrog(0, 1.6f, 0, 1.8f));
-		Kula("Mgla", 0, 1.8f).tag = "Mgla";
+		var mgla = Kula("Mgla", 0, 1.8f);
+		mgla.tag = "Mgla";
 		Klatki(2);
 		Assert.Equal(2, niewidzacy.widocznosc);
 		Assert.InRange(Kat(niewidzacy), 0.9f, 178.1f);
 		Assert.InRange(Kat(wMgle), 0.9f, 178.1f);
+		Object.Destroy(mgla);
+		Klatki(1.5f);
+		Assert.Equal(270, Kat(wMgle), 0);
 	}
 
 	[Fact]

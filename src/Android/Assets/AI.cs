@@ -263,8 +263,11 @@ public class AI : MonoBehaviour
 	
 	IEnumerator PowracanieWidocznosci()					
 	{													
+		while(true)
+		{
 		wykrywanie = widocznosc;
 		
 		yield return new WaitForSeconds(1);				
+		}
 	}													
 }												
