@@ -185,7 +185,7 @@ public class KontrolaGracza : MonoBehaviour
 			zjadacz.x = kalmar;
 			GameObject.Find("Gracz/Kolce/Prawy").transform.position = zjadacz;
 		}
-		if (PlayerPrefs.GetFloat("PredkoscObracania") - 1 <= 0 || PlayerPrefs.GetFloat("PredkoscMaksymalna") - 2 == 0)
+		if (PlayerPrefs.GetFloat("PredkoscObracania") - 1 <= 0 && PlayerPrefs.GetFloat("PredkoscMaksymalna") - 2 == 0)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Gracz/Pletwy"));
 		}
@@ -289,7 +289,7 @@ public class KontrolaGracza : MonoBehaviour
 	public virtual IEnumerator PasekJedzenia()
 	{
 while (true) {
-		KontrolaGracza.pasekZarcia -= this.glod * this.transform.localScale.x - (PlayerPrefs.GetInt("PasekGlodu") - 60) / 200;
+		KontrolaGracza.pasekZarcia -= this.glod * this.transform.localScale.x - (PlayerPrefs.GetInt("PasekGlodu") - 60) / 200f;
 		float staryPasek = this.stanGlodu.transform.localScale.x;
 
 		float lagodny = (0.01f * KontrolaGracza.pasekZarcia);

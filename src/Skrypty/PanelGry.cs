@@ -84,7 +84,7 @@ public class PanelGry : MonoBehaviour
         }
 
         //Jeżeli gra jest w trybie niezniszczalnym i rozmiar gracza jest równy 5,5, tedy gracz ukończył grę - Odpala się metoda zarazWygrasz;
-        if (PlayerPrefs.GetInt("NajwyzszyPoziom") == 50) if ((gracz.transform.localScale.x >= 5.5f) && (!wygralos)) { wygralos = true; StartCoroutine_Auto(ZarazWygrasz()); }
+        if ((PlayerPrefs.GetInt("NajwyzszyPoziom") == 50) && gracz) if ((gracz.transform.localScale.x >= 5.5f) && (!wygralos)) { wygralos = true; StartCoroutine_Auto(ZarazWygrasz()); }
     }
 
     public IEnumerator ZarazWygrasz()
@@ -178,6 +178,7 @@ public class PanelGry : MonoBehaviour
             if (PlayerPrefs.GetInt("Trucizna") == 5) Destroy(GameObject.Find("Trucizna").gameObject);
             if (PlayerPrefs.GetInt("SzalBersekera") == 4) Destroy(GameObject.Find("SzalBersekera").gameObject);
             ukonczyles = true; //Flaga ukończenia - Naciśnięcie Escape nie wywoła już nowych okienek;
+            StopAllCoroutines(); //Zatrzymanie tworzenia obiektów i odliczania czasu;
             Destroy(gracz);
     }
 

@@ -211,6 +211,8 @@ namespace UnityEngine
 		}
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
+
+		public void StopAllCoroutines() { foreach (var c in Host.coroutines) if (c.owner == this) c.done = true; }
 	}
 
 	public sealed class Coroutine

@@ -77,7 +77,7 @@ public class JedzenieTesty
 	{
 		var martwy = Obiekt<DrogaObiektyMartwe>("Martwy" + liczba, 0, 0, trigger);
 		((SphereCollider)martwy.collider).radius = 0.2f;
-		(martwy.liczba, martwy.premia, martwy.speed, martwy.bakteria) = (liczba, 10, 1, Pusty("Bakteria"));
+		(martwy.liczba, martwy.premia, martwy.speed, martwy.bakteria, martwy.mieso) = (liczba, 10, 1, Pusty("Bakteria"), Pusty("Mieso"));
 		return Wstaw(martwy, x, y);
 	}
 
@@ -116,6 +116,7 @@ public class JedzenieTesty
 		Klatki(0.06f);
 		Assert.DoesNotContain(true, trafione.Select(t => (bool)t));
 		Assert.NotNull(Znajdz("Bakteria(Clone)"));
+		Assert.NotNull(Znajdz("Mieso(Clone)"));
 		Assert.True(Znajdz("Gracz/Jama").audio.isPlaying);
 		var wir = Martwy(2, -5, 0);
 		Klatki(1);

@@ -163,9 +163,10 @@ public class PoziomTesty
 	public void GlodSpadaAzDoKoncaGry()
 	{
 		Graj(1);
+		PlayerPrefs.SetInt("PasekGlodu", 80);
 		Klatki(0.6f);
-		Assert.Equal(60 - 2 * 0.55, KontrolaGracza.pasekZarcia, 3);
-		Assert.Equal(0.589, Znajdz("PasekGloduMieso/Sektor").transform.localScale.x, 3);
+		Assert.Equal(60 - 2 * 0.45, KontrolaGracza.pasekZarcia, 3);
+		Assert.Equal(0.591, Znajdz("PasekGloduMieso/Sektor").transform.localScale.x, 3);
 		var dzwiek = Znajdz("Gracz").audio;
 		Assert.Equal(0, dzwiek.volume);
 		foreach (var (pasek, glosnosc) in new[] { (14f, 0.15f), (9f, 0.3f), (4f, 0.6f) })

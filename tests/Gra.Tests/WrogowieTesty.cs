@@ -108,6 +108,10 @@ public class WrogowieTesty
 		Assert.Equal(2, KontrolaGracza.pasekZdrowia);
 		Assert.Equal(new[] { false, false, false }, new[] { lisc, trawa, ofiara }.Select(g => (bool)g));
 		Assert.Equal(4 / 3f, lowca.speed, 3);
+		Object.Destroy(Znajdz("Gracz"));
+		lowca.transform.rotation = Quaternion.Euler(0, 0, 270);
+		Klatki(1);
+		Assert.InRange(Kat(lowca), 0.9f, 178.1f);
 	}
 
 	[Fact]
@@ -191,7 +195,7 @@ public class WrogowieTesty
 		Klatki(1.5f);
 		Assert.NotNull(Znajdz("Kwas(Clone)"));
 		Assert.Equal(2, KontrolaGracza.pasekZdrowia);
-		Assert.Equal(0.3, kwas.transform.localScale.x, 3);
+		Assert.Equal(0.3, Znajdz("Kwas(Clone)").transform.localScale.x, 3);
 		Klatki(0.8f);
 		Assert.Null(Znajdz("Kwas(Clone)"));
 		Klatki(3);
@@ -210,7 +214,7 @@ public class WrogowieTesty
 		Ile("Blysk(Clone)");
 		Klatki(0.32f);
 		Assert.True(pierwszy.x > 5.4f && Znajdz("Blysk(Clone)").transform.position.x < 4.6f);
-		var skala = wzor.blyskawica.transform.localScale;
+		var skala = Znajdz("Blysk(Clone)").transform.localScale;
 		Assert.InRange(skala.x, 0.2f, 0.4f);
 		Assert.Equal(5 * skala.x, skala.y, 3);
 	}

@@ -66,14 +66,14 @@ public class AI : MonoBehaviour
 	
 	void Update()
 	{	
-		if(zywienie == 5)
+		if(zywienie == 5 && gracz)
 		{
 			speed = PlayerPrefs.GetFloat("PredkoscMaksymalna")*gracz.transform.localScale.x*0.15f;
 			if(speed < PlayerPrefs.GetFloat("PredkoscMaksymalna")*2/3)
 				speed = PlayerPrefs.GetFloat("PredkoscMaksymalna")*2/3;
 		}
 		
-		if((zywienie == 0 && gracz) || zywienie == 5)
+		if((zywienie == 0 || zywienie == 5) && gracz)
 		{
 			odlegloscX = rigidbody.position.x - gracz.rigidbody.position.x;
 			odlegloscY = rigidbody.position.y - gracz.rigidbody.position.y;				

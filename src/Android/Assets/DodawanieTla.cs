@@ -16,6 +16,7 @@ public class DodawanieTla : MonoBehaviour
 	
 	void Update()
 	{
+		if(!gracz) return;
 		if(gracz.transform.position.x+18 < tloX)
 		{
 			tloX = gracz.transform.position.x;

@@ -65,7 +65,7 @@ public class DrogaObiektyMartwe : MonoBehaviour
 			}
 			
 			if(other.tag == "Wrog")
-				if(transform.localScale.y > other.transform.localScale.y)
+				if(transform.localScale.y > other.transform.localScale.y && other.transform.localScale.x <= 0.6f)
 				{
 					Destroy(gameObject);
 					PanelGry.iloscObiektow--;
@@ -82,7 +82,7 @@ public class DrogaObiektyMartwe : MonoBehaviour
 		
 		if(liczba == 0 && other.tag == "Obrazenia")
 		{
-			int x = Random.Range(1,5);
+			int x = Random.Range(1,6);
 			
 			if(4 == x)
 				Instantiate(bakteria, new Vector2(rigidbody.position.x, rigidbody.position.y), Quaternion.identity);

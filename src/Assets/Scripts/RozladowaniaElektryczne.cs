@@ -45,12 +45,12 @@ public class RozladowaniaElektryczne : MonoBehaviour {
 		for(int i=0;i<15;i++){
 			int losowanie = Random.Range(1,4);
 			Vector2 pozycja = new Vector2(gracz.transform.position.x+Random.Range(-2.2f,2.2f),gracz.transform.position.y+Random.Range(-2.2f,2.2f));
-			Instantiate(blyskawica,pozycja,Quaternion.Euler(0,0,Random.Range(1,180)));
+			GameObject blysk = (GameObject)Instantiate(blyskawica,pozycja,Quaternion.Euler(0,0,Random.Range(1,180)));
 
 	
 			float rozmiar = Random.Range(0.5f,1f);
 			
-			blyskawica.transform.localScale=new Vector2(rozmiar,rozmiar*5);
+			blysk.transform.localScale=new Vector2(rozmiar,rozmiar*5);
 
 			yield return new WaitForSeconds (0.15f);
 		}

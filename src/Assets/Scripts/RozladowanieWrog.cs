@@ -22,12 +22,12 @@ public class RozladowanieWrog : MonoBehaviour {
 				pozycja = new Vector2(transform.position.x+Random.Range(-0.3f*transform.localScale.x,-0.5f),transform.position.y+Random.Range(-0.3f*transform.localScale.x,-0.5f));
 			if(!liczba)
 				pozycja = new Vector2(transform.position.x+Random.Range(0.5f,0.3f*transform.localScale.x),transform.position.y+Random.Range(0.5f,0.3f*transform.localScale.x));
-			Instantiate(blyskawica,pozycja,Quaternion.Euler(0,0,Random.Range(1,45)));
+			GameObject blysk = (GameObject)Instantiate(blyskawica,pozycja,Quaternion.Euler(0,0,Random.Range(1,45)));
 
 	
 			float rozmiar = Random.Range(transform.localScale.x*0.1f,transform.localScale.x*0.2f);
 			
-			blyskawica.transform.localScale=new Vector2(rozmiar,rozmiar*5);
+			blysk.transform.localScale=new Vector2(rozmiar,rozmiar*5);
 			
 			yield return new WaitForSeconds (0.3f);
 			if(liczba)

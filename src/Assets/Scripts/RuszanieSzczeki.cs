@@ -12,7 +12,7 @@ public class RuszanieSzczeki : MonoBehaviour {
 	public GameObject szczekaL3;
 	public GameObject szczekaL4;
 	
-	public static bool sprawdzanie = false;
+	public bool sprawdzanie = false;
 
 	// Use this for initialization
 	void Start () {

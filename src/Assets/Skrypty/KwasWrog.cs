@@ -11,13 +11,13 @@ public class KwasWrog : MonoBehaviour
 	
 	public IEnumerator Animacja(){
 		while(true){
-			Instantiate(kwas,new Vector3(transform.position.x, transform.position.y, 0.1f), Quaternion.Euler(0, 0, (transform.transform.eulerAngles.z - 90)));
-			Vector3 skala = kwas.transform.localScale;
+			GameObject pocisk = (GameObject)Instantiate(kwas,new Vector3(transform.position.x, transform.position.y, 0.1f), Quaternion.Euler(0, 0, (transform.transform.eulerAngles.z - 90)));
+			Vector3 skala = pocisk.transform.localScale;
 			skala.x = transform.localScale.x * 0.15f;
-			kwas.transform.localScale = skala;
-			skala = kwas.transform.localScale;
+			pocisk.transform.localScale = skala;
+			skala = pocisk.transform.localScale;
 			skala.y = transform.localScale.x * 0.15f;
-			kwas.transform.localScale = skala;
+			pocisk.transform.localScale = skala;
 			LotKwasu.wrogi = true;
 			yield return new WaitForSeconds(5);
 		}
