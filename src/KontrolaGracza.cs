@@ -82,69 +82,57 @@ public class KontrolaGracza : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("Plujka") != 3)
 		{
-			float torek = (GameObject.Find("SzalBersekera/przycisk").transform.position.y - 1f);
-			Vector3 joanna = GameObject.Find("SzalBersekera/przycisk").transform.position;
-			joanna.y = torek;
-			GameObject.Find("SzalBersekera/przycisk").transform.position = joanna;
-			float miruwy = (GameObject.Find("SzalBersekera/ikonka").transform.position.y - 1f);
-			Vector3 villemot = GameObject.Find("SzalBersekera/ikonka").transform.position;
-			villemot.y = miruwy;
-			GameObject.Find("SzalBersekera/ikonka").transform.position = villemot;
+			Vector3 polozenie = GameObject.Find("SzalBersekera/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("SzalBersekera/przycisk").transform.position = polozenie;
+			polozenie = GameObject.Find("SzalBersekera/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("SzalBersekera/ikonka").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetInt("Plujka") != 3)
 		{
-			float pruszkow = (GameObject.Find("Trucizna/przycisk").transform.position.y - 1f);
-			Vector3 kaczka = GameObject.Find("Trucizna/przycisk").transform.position;
-			kaczka.y = pruszkow;
-			GameObject.Find("Trucizna/przycisk").transform.position = kaczka;
-			float szkoda = (GameObject.Find("Trucizna/ikonka").transform.position.y - 1f);
-			Vector3 pogrom = GameObject.Find("Trucizna/ikonka").transform.position;
-			pogrom.y = szkoda;
-			GameObject.Find("Trucizna/ikonka").transform.position = pogrom;
+			Vector3 polozenie = GameObject.Find("Trucizna/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Trucizna/przycisk").transform.position = polozenie;
+			polozenie = GameObject.Find("Trucizna/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Trucizna/ikonka").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetInt("SzalBersekera") != 4)
 		{
-			float lublin = (GameObject.Find("Trucizna/ikonka").transform.position.y - 1f);
-			Vector3 lodz = GameObject.Find("Trucizna/ikonka").transform.position;
-			lodz.y = lublin;
-			GameObject.Find("Trucizna/ikonka").transform.position = lodz;
-			float kamien = (GameObject.Find("Trucizna/przycisk").transform.position.y - 1f);
-			Vector3 prusaki = GameObject.Find("Trucizna/przycisk").transform.position;
-			prusaki.y = kamien;
-			GameObject.Find("Trucizna/przycisk").transform.position = prusaki;
+			Vector3 polozenie = GameObject.Find("Trucizna/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Trucizna/ikonka").transform.position = polozenie;
+			polozenie = GameObject.Find("Trucizna/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Trucizna/przycisk").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetInt("Plujka") != 3)
 		{
-			float rumcajs = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
-			Vector3 czalung = GameObject.Find("Blysk/przycisk").transform.position;
-			czalung.y = rumcajs;
-			GameObject.Find("Blysk/przycisk").transform.position = czalung;
-			float siedzi = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
-			Vector3 tryska = GameObject.Find("Blysk/ikonka").transform.position;
-			tryska.y = siedzi;
-			GameObject.Find("Blysk/ikonka").transform.position = tryska;
+			Vector3 polozenie = GameObject.Find("Blysk/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/przycisk").transform.position = polozenie;
+			polozenie = GameObject.Find("Blysk/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/ikonka").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetInt("SzalBersekera") != 4)
 		{
-			float pitek = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
-			Vector3 veri = GameObject.Find("Blysk/ikonka").transform.position;
-			veri.y = pitek;
-			GameObject.Find("Blysk/ikonka").transform.position = veri;
-			float wroclaw = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
-			Vector3 iwona = GameObject.Find("Blysk/przycisk").transform.position;
-			iwona.y = wroclaw;
-			GameObject.Find("Blysk/przycisk").transform.position = iwona;
+			Vector3 polozenie = GameObject.Find("Blysk/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/ikonka").transform.position = polozenie;
+			polozenie = GameObject.Find("Blysk/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/przycisk").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetInt("Trucizna") != 5)
 		{
-			float szanghaj = (GameObject.Find("Blysk/ikonka").transform.position.y - 1f);
-			Vector3 piotrek = GameObject.Find("Blysk/ikonka").transform.position;
-			piotrek.y = szanghaj;
-			GameObject.Find("Blysk/ikonka").transform.position = piotrek;
-			float chiny = (GameObject.Find("Blysk/przycisk").transform.position.y - 1f);
-			Vector3 japonia = GameObject.Find("Blysk/przycisk").transform.position;
-			japonia.y = chiny;
-			GameObject.Find("Blysk/przycisk").transform.position = japonia;
+			Vector3 polozenie = GameObject.Find("Blysk/ikonka").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/ikonka").transform.position = polozenie;
+			polozenie = GameObject.Find("Blysk/przycisk").transform.position;
+			polozenie.y -= 1f;
+			GameObject.Find("Blysk/przycisk").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetFloat("Kolce") == 0f)
 		{
@@ -152,38 +140,30 @@ public class KontrolaGracza : MonoBehaviour
 		}
 		else
 		{
-			float michal = (GameObject.Find("Gracz/Kolce/Prawy").transform.localScale.y + PlayerPrefs.GetFloat("Kolce"));
-			Vector3 branicki = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
-			branicki.y = michal;
-			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = branicki;
-			float monika = (GameObject.Find("Gracz/Kolce/Lewy").transform.localScale.y + PlayerPrefs.GetFloat("Kolce"));
-			Vector3 nowak = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
-			nowak.y = monika;
-			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = nowak;
-			float ligocki = (GameObject.Find("Gracz/Kolce/Prawy").transform.localScale.x + PlayerPrefs.GetFloat("Kolce") / 2);
-			Vector3 mjankowski = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
-			mjankowski.x = ligocki;
-			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = mjankowski;
-			float kamil = (GameObject.Find("Gracz/Kolce/Lewy").transform.localScale.x + PlayerPrefs.GetFloat("Kolce") / 2);
-			Vector3 zmokniety = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
-			zmokniety.x = kamil;
-			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = zmokniety;
-			float zyrek = (GameObject.Find("Gracz/Kolce/Prawy").transform.position.y + PlayerPrefs.GetFloat("Kolce") / 3);
-			Vector3 stanisz = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
-			stanisz.y = zyrek;
-			GameObject.Find("Gracz/Kolce/Prawy").transform.position = stanisz;
-			float czeski = (GameObject.Find("Gracz/Kolce/Lewy").transform.position.y + PlayerPrefs.GetFloat("Kolce") / 3);
-			Vector3 krol = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
-			krol.y = czeski;
-			GameObject.Find("Gracz/Kolce/Lewy").transform.position = krol;
-			float janina = (GameObject.Find("Gracz/Kolce/Lewy").transform.position.x + PlayerPrefs.GetFloat("Kolce") / 6);
-			Vector3 rak = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
-			rak.x = janina;
-			GameObject.Find("Gracz/Kolce/Lewy").transform.position = rak;
-			float kalmar = (GameObject.Find("Gracz/Kolce/Prawy").transform.position.x - PlayerPrefs.GetFloat("Kolce") / 12);
-			Vector3 zjadacz = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
-			zjadacz.x = kalmar;
-			GameObject.Find("Gracz/Kolce/Prawy").transform.position = zjadacz;
+			Vector3 skala = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
+			skala.y += PlayerPrefs.GetFloat("Kolce");
+			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
+			skala.y += PlayerPrefs.GetFloat("Kolce");
+			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Kolce/Prawy").transform.localScale;
+			skala.x += PlayerPrefs.GetFloat("Kolce") / 2;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Kolce/Lewy").transform.localScale;
+			skala.x += PlayerPrefs.GetFloat("Kolce") / 2;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.localScale = skala;
+			Vector3 polozenie = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
+			polozenie.y += PlayerPrefs.GetFloat("Kolce") / 3;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.position = polozenie;
+			polozenie = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
+			polozenie.y += PlayerPrefs.GetFloat("Kolce") / 3;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.position = polozenie;
+			polozenie = GameObject.Find("Gracz/Kolce/Lewy").transform.position;
+			polozenie.x += PlayerPrefs.GetFloat("Kolce") / 6;
+			GameObject.Find("Gracz/Kolce/Lewy").transform.position = polozenie;
+			polozenie = GameObject.Find("Gracz/Kolce/Prawy").transform.position;
+			polozenie.x -= PlayerPrefs.GetFloat("Kolce") / 12;
+			GameObject.Find("Gracz/Kolce/Prawy").transform.position = polozenie;
 		}
 		if (PlayerPrefs.GetFloat("PredkoscObracania") - 1 <= 0 && PlayerPrefs.GetFloat("PredkoscMaksymalna") - 2 == 0)
 		{
@@ -191,30 +171,24 @@ public class KontrolaGracza : MonoBehaviour
 		}
 		else
 		{
-			float szafa = (GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale.y + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
-			Vector3 friedman = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
-			friedman.y = szafa;
-			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = friedman;
-			float trof = (GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale.y + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
-			Vector3 litwa = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
-			litwa.y = trof;
-			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = litwa;
-			float serca = (GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale.x - (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
-			Vector3 wstazka = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
-			wstazka.x = serca;
-			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = wstazka;
-			float wiljam = (GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale.x + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f);
-			Vector3 wolodia = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
-			wolodia.x = wiljam;
-			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = wolodia;
-			float krol = (GameObject.Find("Gracz/Pletwy/Prawy").transform.position.x - (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f);
-			Vector3 list = GameObject.Find("Gracz/Pletwy/Prawy").transform.position;
-			list.x = krol;
-			GameObject.Find("Gracz/Pletwy/Prawy").transform.position = list;
-			float wigner = (GameObject.Find("Gracz/Pletwy/Lewy").transform.position.x + (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f);
-			Vector3 janusz = GameObject.Find("Gracz/Pletwy/Lewy").transform.position;
-			janusz.x = wigner;
-			GameObject.Find("Gracz/Pletwy/Lewy").transform.position = janusz;
+			Vector3 skala = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
+			skala.y += (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
+			skala.y += (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale;
+			skala.x -= (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.localScale = skala;
+			skala = GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale;
+			skala.x += (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.05f;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.localScale = skala;
+			Vector3 polozenie = GameObject.Find("Gracz/Pletwy/Prawy").transform.position;
+			polozenie.x -= (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f;
+			GameObject.Find("Gracz/Pletwy/Prawy").transform.position = polozenie;
+			polozenie = GameObject.Find("Gracz/Pletwy/Lewy").transform.position;
+			polozenie.x += (PlayerPrefs.GetFloat("PredkoscMaksymalna") + PlayerPrefs.GetFloat("PredkoscObracania") - 3) * 0.015f;
+			GameObject.Find("Gracz/Pletwy/Lewy").transform.position = polozenie;
 			GameObject.Find("Gracz/Pletwy/Prawy").tag = "Player";
 			GameObject.Find("Gracz/Pletwy/Lewy").tag = "Player";
 		}
@@ -240,14 +214,14 @@ public class KontrolaGracza : MonoBehaviour
 		this.dawnyGlod = this.glod;
 		KontrolaGracza.obracanie = 0f;
 		this.glod *= 1.1f;
-		CapsuleCollider krzysztof = (CapsuleCollider)GameObject.Find("Gracz/SzczekaP").GetComponent(typeof(CapsuleCollider));
-		CapsuleCollider radwanska = (CapsuleCollider)GameObject.Find("Gracz/SzczekaL").GetComponent(typeof(CapsuleCollider));
-		krzysztof.radius = 0.055f;
-		krzysztof.height = 0.82f;
-		krzysztof.center = new Vector3(-0.15f, -0.03f, -0.1f);
-		radwanska.radius = 0.055f;
-		radwanska.height = 0.82f;
-		radwanska.center = new Vector3(-0.15f, -0.03f, -0.1f);
+		CapsuleCollider szczekaP = (CapsuleCollider)GameObject.Find("Gracz/SzczekaP").GetComponent(typeof(CapsuleCollider));
+		CapsuleCollider szczekaL = (CapsuleCollider)GameObject.Find("Gracz/SzczekaL").GetComponent(typeof(CapsuleCollider));
+		szczekaP.radius = 0.055f;
+		szczekaP.height = 0.82f;
+		szczekaP.center = new Vector3(-0.15f, -0.03f, -0.1f);
+		szczekaL.radius = 0.055f;
+		szczekaL.height = 0.82f;
+		szczekaL.center = new Vector3(-0.15f, -0.03f, -0.1f);
 		if (PlayerPrefs.GetInt("NajwyzszyPoziom") != 50)
 		{
 			this.StartCoroutine(this.PasekJedzenia());
@@ -292,15 +266,13 @@ while (true) {
 		KontrolaGracza.pasekZarcia -= this.glod * this.transform.localScale.x - (PlayerPrefs.GetInt("PasekGlodu") - 60) / 200f;
 		float staryPasek = this.stanGlodu.transform.localScale.x;
 
-		float lagodny = (0.01f * KontrolaGracza.pasekZarcia);
-		Vector3 cywilizowany = this.stanGlodu.transform.localScale;
-		cywilizowany.x = lagodny;
-		this.stanGlodu.transform.localScale = cywilizowany;
+		Vector3 skala = this.stanGlodu.transform.localScale;
+		skala.x = 0.01f * KontrolaGracza.pasekZarcia;
+		this.stanGlodu.transform.localScale = skala;
 
-		float bodaj = (this.stanGlodu.transform.position.x + (this.stanGlodu.transform.localScale.x - staryPasek) * 0.51f);
-		Vector3 morfeusz = this.stanGlodu.transform.position;
-		morfeusz.x = bodaj;
-		this.stanGlodu.transform.position = morfeusz;
+		Vector3 polozenie = this.stanGlodu.transform.position;
+		polozenie.x += (this.stanGlodu.transform.localScale.x - staryPasek) * 0.51f;
+		this.stanGlodu.transform.position = polozenie;
 		if (!(KontrolaGracza.pasekZarcia <= 15))
 		{
 			this.audio.volume = 0f;
@@ -413,10 +385,5 @@ while (true) {
 		yield return new WaitForSeconds(2);
 		KontrolaGracza.niesmiertelnosc = false;
 		this.niesmiertelny = false;
-	}
-
-	
-	public virtual void Main()
-	{
 	}
 }
