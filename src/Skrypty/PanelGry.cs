@@ -77,8 +77,8 @@ public class PanelGry : MonoBehaviour
             else
             {
                 pauza = true;
-                GameObject powrot = (GameObject)Instantiate(powrotDoMenu, new Vector3(GameObject.Find("Main Camera").rigidbody.position.x + 2, GameObject.Find("Main Camera").rigidbody.position.y - 2, -2), Quaternion.identity);
-                GameObject ponow = (GameObject)Instantiate(ponowProbe, new Vector3(GameObject.Find("Main Camera").rigidbody.position.x - 2, GameObject.Find("Main Camera").rigidbody.position.y - 2, -2), Quaternion.identity);
+                Instantiate(powrotDoMenu, new Vector3(GameObject.Find("Main Camera").rigidbody.position.x + 2, GameObject.Find("Main Camera").rigidbody.position.y - 2, -2), Quaternion.identity);
+                Instantiate(ponowProbe, new Vector3(GameObject.Find("Main Camera").rigidbody.position.x - 2, GameObject.Find("Main Camera").rigidbody.position.y - 2, -2), Quaternion.identity);
                 Pauza();
             }
         }
@@ -205,9 +205,8 @@ public class PanelGry : MonoBehaviour
         {
             pasekCzasu -= 0.1f;
             float staryPasek = stanCzasu.transform.localScale.x;
-            float do_ = 0.01f * pasekCzasu;
             Vector3 skala = stanCzasu.transform.localScale;
-            skala.x = do_;
+            skala.x = 0.01f * pasekCzasu;
             stanCzasu.transform.localScale = skala;
             Vector3 polozenie = stanCzasu.transform.position;
             polozenie.x = stanCzasu.transform.position.x - (stanCzasu.transform.localScale.x - staryPasek) * 0.51f;
