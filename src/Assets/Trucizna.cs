@@ -47,7 +47,7 @@ public class Trucizna : MonoBehaviour {
 	public IEnumerator Animacja(){
 
 		spr=true;
-		Instantiate (kwas,new Vector3(gracz.transform.position.x,gracz.transform.position.y,0.1f),Quaternion.Euler(0,0,gracz.transform.transform.eulerAngles.z)); 
+		Instantiate (kwas,new Vector3(gracz.transform.position.x,gracz.transform.position.y,0.1f),Quaternion.Euler(0,0,gracz.transform.eulerAngles.z)); 
 		yield return new WaitForSeconds (10);
 		GameObject.Find ("Trucizna/przycisk").collider.enabled = true;
 		GameObject.Find ("Trucizna/przycisk").renderer.enabled = true;

@@ -6,7 +6,7 @@ public class WyborJedzenia : MonoBehaviour {
 	private bool sprawdzanie;
 
 	public void Start () {
-		gracz = GameObject.Find("Gracz").gameObject;
+		gracz = GameObject.Find("Gracz");
 		GameObject.Find("RamkaM").renderer.enabled = false;
 		GameObject.Find("RamkaR").renderer.enabled = false;
 		if (PlayerPrefs.GetInt ("Zywienie") == 0) sprawdzanie = true;

@@ -6,7 +6,7 @@ public class Porazenie : MonoBehaviour {
 	// Use this for initialization
 	bool dostal = false;
 	void Start () {
-		if(transform.transform.tag=="Prad")
+		if(transform.tag=="Prad")
 			StartCoroutine(Zniszcz());
 		else
 			StartCoroutine(ZniszczSzybciej());
@@ -22,7 +22,7 @@ public class Porazenie : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		if(transform.transform.tag=="BlyskawicaWrog" && other.tag=="Player" && KontrolaGracza.niesmiertelnosc==false && dostal==false){
+		if(transform.tag=="BlyskawicaWrog" && other.tag=="Player" && KontrolaGracza.niesmiertelnosc==false && dostal==false){
 			KontrolaGracza.pasekZdrowia-=1;
 			
 			dostal=true;

@@ -8,7 +8,7 @@ public class PrzyciskiPad : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gracz=GameObject.Find("Gracz").gameObject;
+		gracz=GameObject.Find("Gracz");
 		mnoznik=1;
 	}
 	

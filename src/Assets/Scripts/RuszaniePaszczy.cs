@@ -18,7 +18,6 @@ public class RuszaniePaszczy : MonoBehaviour {
 				audio.Play();
 				StartCoroutine(Animacja());
 				sprawdzanie=false;
-				sprawdzanie=false;
 			}
 	}
 	
@@ -54,7 +53,6 @@ public class RuszaniePaszczy : MonoBehaviour {
 		GameObject.Find("Gracz/SzczekaP").renderer.enabled=true;
 		GameObject.Find("Gracz/SzczekaP2").renderer.enabled=false;
 		yield return new WaitForSeconds(0.07f);
-		sprawdzanie=true;
 		sprawdzanie=true;
 	}
 }

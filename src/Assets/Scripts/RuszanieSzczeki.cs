@@ -25,7 +25,6 @@ public class RuszanieSzczeki : MonoBehaviour {
 			StartCoroutine(Animacja());
 			audio.Play();
 			sprawdzanie=false;
-			sprawdzanie=false;
 		}
 	}
 	
@@ -59,7 +58,6 @@ public class RuszanieSzczeki : MonoBehaviour {
 		szczekaL2.renderer.enabled=false;
 		szczekaP.renderer.enabled=true;
 		szczekaP2.renderer.enabled=false;
-		sprawdzanie=true;
 		sprawdzanie=true;
 	}
 }

@@ -11,7 +11,7 @@ public class KwasWrog : MonoBehaviour
 	
 	public IEnumerator Animacja(){
 		while(true){
-			GameObject pocisk = (GameObject)Instantiate(kwas,new Vector3(transform.position.x, transform.position.y, 0.1f), Quaternion.Euler(0, 0, (transform.transform.eulerAngles.z - 90)));
+			GameObject pocisk = (GameObject)Instantiate(kwas,new Vector3(transform.position.x, transform.position.y, 0.1f), Quaternion.Euler(0, 0, (transform.eulerAngles.z - 90)));
 			Vector3 skala = pocisk.transform.localScale;
 			skala.x = transform.localScale.x * 0.15f;
 			pocisk.transform.localScale = skala;

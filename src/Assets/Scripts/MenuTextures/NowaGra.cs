@@ -5,6 +5,6 @@ public class NowaGra : MonoBehaviour {
 	public GUIText pytanie;
 
 	public void OnMouseDown(){
-		Application.LoadLevel("Wstep");;
+		Application.LoadLevel("Wstep");
 	}
 }

@@ -3,6 +3,6 @@ using UnityEngine;
 public class ZaczacNowaGreTak : MonoBehaviour {
 
 	public void OnMouseDown(){
-		Application.LoadLevel("Wstep");;
+		Application.LoadLevel("Wstep");
 	}
 }
