@@ -7,17 +7,13 @@ public class WykrywanieGracza : MonoBehaviour {
 	private bool spr;
 	private float odlegloscX;
 	private float odlegloscY;
-	private float wykrywanie;
+	private float wykrywanie = 3;
 
-	public WykrywanieGracza(){
-		wykrywanie = 3;
-	}
 	public void Update () {
 		odlegloscX=rigidbody.position.x-GameObject.Find("Gracz").rigidbody.position.x;
 		odlegloscY=rigidbody.position.y-GameObject.Find("Gracz").rigidbody.position.y;
 		
-		if((odlegloscX<-wykrywanie)||(odlegloscX>wykrywanie)||(odlegloscY<-wykrywanie)||(odlegloscY>wykrywanie));
-		else	if (!spr) StartCoroutine(Plucie());
+		if((odlegloscX>=-wykrywanie)&&(odlegloscX<=wykrywanie)&&(odlegloscY>=-wykrywanie)&&(odlegloscY<=wykrywanie)&&(!spr))	StartCoroutine(Plucie());
 	}
 	public IEnumerator Plucie(){
 		

@@ -27,11 +27,9 @@ public class PogonPiranie : MonoBehaviour {
 		}
 		
 		if(transform.rotation.eulerAngles.z<=360 && transform.rotation.eulerAngles.z>=180){
-			int liczba = -1;
-			transform.localScale=new Vector3(liczba,transform.localScale.y,transform.localScale.z);
+			transform.localScale=new Vector3(-1,transform.localScale.y,transform.localScale.z);
 		} else{
-			int liczba = 1;
-			transform.localScale=new Vector3(liczba,transform.localScale.y,transform.localScale.z);
+			transform.localScale=new Vector3(1,transform.localScale.y,transform.localScale.z);
 		}
 	}
 	

@@ -14,7 +14,7 @@ public class PanelEdytora : MonoBehaviour {
 	void Start () {
 		hp.text = PlayerPrefs.GetFloat("PasekZdrowia")*4 + "/8";
 		hpR.text = (((PlayerPrefs.GetInt("RegeneracjaZdrowia")-30)*-0.5f)) + "/10";
-		kolce.text = Mathf.Round(((PlayerPrefs.GetFloat("Kolce"))*10*1)/1) + "/8";
+		kolce.text = Mathf.Round(PlayerPrefs.GetFloat("Kolce")*10) + "/8";
 		obracanie.text = (PlayerPrefs.GetFloat("PredkoscObracania")-1)*5 + "/12";
 		mSpeed.text = (PlayerPrefs.GetFloat("PredkoscMaksymalna")-2)*5 + "/16";
 		stomach.text = ((PlayerPrefs.GetInt("PasekGlodu")-60)/10) + "/16";
