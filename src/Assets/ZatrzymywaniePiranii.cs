@@ -3,6 +3,6 @@ using UnityEngine;
 public class ZatrzymywaniePiranii : MonoBehaviour {
 
 	public void OnTriggerStay(Collider other){
-		if(other.gameObject.tag == "Player")	PogonPiranie.sp = true;
+		if(other.gameObject.tag == "Player")	PogonPiranie.zatrzymane = true;
 	}
 }

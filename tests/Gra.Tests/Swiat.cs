@@ -14,7 +14,7 @@ static class Swiat
 		PanelGry.iloscObiektow = 0;
 		KontrolaGracza.speed = 0;
 		KontrolaGracza.zamrozony = KontrolaGracza.porazony = KontrolaGracza.niesmiertelnosc = false;
-		Roslina.nasiono = Roslina.listek = Roslina.palka = Roslina.rdzen = PogonPiranie.sp = false;
+		Roslina.nasiono = Roslina.listek = Roslina.palka = Roslina.rdzen = PogonPiranie.zatrzymane = false;
 	}
 
 	public static void Poczatek()

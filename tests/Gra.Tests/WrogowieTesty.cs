@@ -162,7 +162,7 @@ public class WrogowieTesty
 		Klatki(0.1f);
 		float kat = Kat(goniaca);
 		Klatki(1.5f);
-		Assert.True(PogonPiranie.sp);
+		Assert.True(PogonPiranie.zatrzymane);
 		Assert.Equal(kat, Kat(goniaca));
 	}
 

@@ -7,7 +7,7 @@ public class PogonPiranie : MonoBehaviour {
 	public float smooth;
 	GameObject gracz;
 	Quaternion target;
-	public static bool sp = false;
+	public static bool zatrzymane = false;
 	
 	// Use this for initialization
 	void Start () {
@@ -17,7 +17,7 @@ public class PogonPiranie : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(!sp){
+		if(!zatrzymane){
 			Vector3 dir = gracz.transform.position-transform.position; 
 			float angle = Mathf.Atan2(dir.y,dir.x) * Mathf.Rad2Deg; 
 			target = Quaternion.AngleAxis(angle, Vector3.forward);
@@ -35,7 +35,7 @@ public class PogonPiranie : MonoBehaviour {
 	
 	IEnumerator ZmianaPredkosci(){
 		while(true){
-			sp=false;
+			zatrzymane=false;
 			yield return new WaitForSeconds(1);
 		}
 	}

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class RozladowanieWrog : MonoBehaviour {
 	
-	bool liczba;
+	bool lewaStrona;
 	public GameObject blyskawica;
 	
 	void Start () {
@@ -18,9 +18,9 @@ public class RozladowanieWrog : MonoBehaviour {
 	IEnumerator Animacja(){
 		Vector2 pozycja = Vector2.zero;
 		while(true){
-			if(liczba)
+			if(lewaStrona)
 				pozycja = new Vector2(transform.position.x+Random.Range(-0.3f*transform.localScale.x,-0.5f),transform.position.y+Random.Range(-0.3f*transform.localScale.x,-0.5f));
-			if(!liczba)
+			if(!lewaStrona)
 				pozycja = new Vector2(transform.position.x+Random.Range(0.5f,0.3f*transform.localScale.x),transform.position.y+Random.Range(0.5f,0.3f*transform.localScale.x));
 			GameObject blysk = (GameObject)Instantiate(blyskawica,pozycja,Quaternion.Euler(0,0,Random.Range(1,45)));
 
@@ -30,10 +30,10 @@ public class RozladowanieWrog : MonoBehaviour {
 			blysk.transform.localScale=new Vector2(rozmiar,rozmiar*5);
 			
 			yield return new WaitForSeconds (0.3f);
-			if(liczba)
-				liczba=false;
+			if(lewaStrona)
+				lewaStrona=false;
 			else 
-				liczba=true;
+				lewaStrona=true;
 			
 			
 			}
